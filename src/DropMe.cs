@@ -44,7 +44,7 @@ public class DropMe : MonoBehaviour, IDropHandler, IEventSystemHandler
             }
             return;
         }
-        if (Application.loadedLevel == 1)
+        if (Application.loadedLevel == 5)
         {
             // Set before the checks, so a rejected drop on the wrong target still marks a pop-up
             // as open.
