@@ -88,6 +88,7 @@ public class PopUpManager : MonoBehaviour {
 		}
 		public void fSetxtureSave(){
 				BoardCanvas.SetActive(false);
+				StartCoroutine(Svaee());
 		}
 		IEnumerator Svaee(){
 
