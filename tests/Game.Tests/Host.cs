@@ -82,6 +82,17 @@ static class Host {
 		Assert.True (lvlComplete.activeSelf);
 	}
 
+	/// <summary>
+	/// The pop-up that dropping item on target opens hides once a new drag begins.
+	/// </summary>
+	public static void HidesOnNewDrag (GameObject popUp, GameObject item, GameObject target) {
+		Drag (item, target);
+		Assert.True (popUp.activeSelf);
+		BeginDrag (item);
+		Frame ();
+		Assert.False (popUp.activeSelf);
+	}
+
 	public static int Count (string text, string part) {
 		return text.Split (part).Length - 1;
 	}

@@ -127,10 +127,7 @@ public class KittenCareTests {
 		Assert.True (ManagerSceneKittenCare.progress [2]);
 		Run (1.5f);
 		Assert.False (drop.wComb.activeSelf);
-		Drag (Item ("wComb"), kitten);
-		BeginDrag (Item ("Plate"));
-		Frame ();
-		Assert.False (drop.wComb.activeSelf);
+		HidesOnNewDrag (drop.wComb, Item ("wComb"), kitten);
 	}
 
 	[Fact]

@@ -142,10 +142,7 @@ public class VetTests {
 		Run (1.5f);
 		Assert.False (ncs.gameObject.activeSelf);
 		Assert.Equal (new Vector3 (0.43f, -1.54f, 0), Item ("effect 1(Clone)").transform.position);
-		Drag (Item ("NailCutter"), kitten);
-		BeginDrag (Item ("US"));
-		Frame ();
-		Assert.False (ncs.gameObject.activeSelf);
+		HidesOnNewDrag (ncs.gameObject, Item ("NailCutter"), kitten);
 	}
 
 	[Fact]
