@@ -14,10 +14,9 @@ public class CombManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// While isPopUp is false this runs every frame. Each call schedules another DeActive and
-		// replays the finish sound.
+		// isPopUp is false once a new drag begins: the stage hides, back at cat 0, and counts nothing.
 		if (!ManagerSceneKittenCare.isPopUp) {
-						Start2();		
+						DeActive();		
 				}
 	}
 	public void Start2(){

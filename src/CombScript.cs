@@ -43,8 +43,7 @@ public class CombScript : MonoBehaviour ,IPointerEnterHandler,IPointerExitHandle
 			cm.ActiveManagerCat(3);
 			cm.ActiveManagerBars (2);
 
-			// done freezes the stages. Leaving within the next 0.9 s also cancels DeActive,
-			// because CancelInvoke stops every pending invoke here.
+			// done freezes the stages; DeActive finishes 0.9 s later, even if the pointer leaves.
 			done=true;
 			Invoke("DeActive",.9f);
 			print("3");
@@ -56,7 +55,7 @@ public class CombScript : MonoBehaviour ,IPointerEnterHandler,IPointerExitHandle
 	#region IPointerExitHandler implementation
 	public void OnPointerExit (PointerEventData eventData)
 	{
-		CancelInvoke ();
+		CancelInvoke ("Handle");
 		AudioHandler.ado.StopA ();
 	}
 	#endregion

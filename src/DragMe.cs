@@ -43,7 +43,8 @@ public class DragMe : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
         LevelFiveManager.isPopUp = false;
         
         // "US" and "Stesho" only show their overlay and return early, so no dragging icon is made
-        // and go is not set for them.
+        // for them.
+        go = gameObject;
         if (gameObject.name == "US")
         {
             SceneManager.progress[0] = true;
@@ -63,7 +64,6 @@ public class DragMe : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
         }
         
         // Locating parent Canvas
-        go = gameObject;
         // Without a parent Canvas there is nothing to draw the icon in, so the drag is ignored,
         // but go has already been set.
         var canvas = FindInParents<Canvas>(gameObject);

@@ -158,6 +158,10 @@ namespace UnityEngine {
 			Engine.invokes.RemoveAll (i => ReferenceEquals (i.owner, this));
 		}
 
+		public void CancelInvoke (string methodName) {
+			Engine.invokes.RemoveAll (i => ReferenceEquals (i.owner, this) && i.method == methodName);
+		}
+
 		public void StartCoroutine (IEnumerator routine) {
 			Engine.Step (new Engine.Routine { owner = this, body = routine });
 		}

@@ -133,6 +133,8 @@ public class KittenCareTests {
 	[Fact]
 	public void CombNeedsOneContinuousHover () {
 		KittenCare ();
+		HidesOnNewDrag (drop.CombBB, Item ("CombB"), kitten);
+		Assert.True (!ManagerSceneKittenCare.progress [4] && Item ("effect 0(Clone)") == null);
 		Drag (Item ("CombB"), kitten);
 		CombManager cm = drop.CombBB.GetComponent<CombManager> ();
 		GameObject comb = Item ("comb");
@@ -153,6 +155,7 @@ public class KittenCareTests {
 		Run (1);
 		Assert.True (cm.go [3].activeSelf && cm.bars [2].activeSelf);
 		Assert.False (ManagerSceneKittenCare.progress [4]);
+		Exit (comb);
 		Run (1);
 		Assert.Equal (12, Sound ());
 		Assert.True (ManagerSceneKittenCare.progress [4]);

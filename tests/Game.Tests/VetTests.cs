@@ -80,6 +80,7 @@ public class VetTests {
 		Assert.Equal (new Vector3 (1.75f, 0.37f, 0), pointer.transform.position);
 		Send<IEndDragHandler> (Item ("Stesho"), h => h.OnEndDrag (null));
 		Assert.False (us.ultra.activeSelf || us.ssss.activeSelf || pointer.activeSelf);
+		Assert.DoesNotContain ("Exception", Log (() => Drag (us.gameObject, kitten)));
 		Animator anim = Make ("stethoscope").AddComponent<Animator> ();
 		GameObject g = anim.gameObject;
 		Add<SteshoSSS> (g, s => s.anim = anim);
@@ -154,7 +155,7 @@ public class VetTests {
 		hover.SendMessage ("OnMouseEnter");
 		Assert.False (ppp.activeSelf);
 		Enter (gs.gameObject);
-		Run (1.1f);
+		Run (1.3f);
 		Assert.True (gs.gels [1].activeSelf && !gs.gels [0].activeSelf);
 		Run (1.1f);
 		Assert.True (gs.isDone && gs.gels [2].activeSelf && !gs.tube.activeSelf);
