@@ -154,12 +154,8 @@ namespace UnityEngine {
 			Engine.invokes.Add (new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, rate = repeatRate });
 		}
 
-		public void CancelInvoke () {
-			Engine.invokes.RemoveAll (i => ReferenceEquals (i.owner, this));
-		}
-
-		public void CancelInvoke (string methodName) {
-			Engine.invokes.RemoveAll (i => ReferenceEquals (i.owner, this) && i.method == methodName);
+		public void CancelInvoke (string methodName = null) {
+			Engine.invokes.RemoveAll (i => ReferenceEquals (i.owner, this) && (methodName == null || i.method == methodName));
 		}
 
 		public void StartCoroutine (IEnumerator routine) {
