@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 
 /// <summary>
 /// Paints red lines into tex while the pointer is held, sampling the pointer every 0.05 s and
-/// wrapping the texture in a new sprite on each tick.
+/// applying the texture on each tick to the sprite that wraps it.
 /// </summary>
 public class ArtBoard : MonoBehaviour,IPointerEnterHandler,IPointerExitHandler,IPointerDownHandler,IPointerUpHandler{
 
@@ -35,12 +35,13 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler,IPointerExitHandler,I
 	void KeepDrawing(){
 
 		print ("PPPPPPPPP"+Input.mousePosition);
-		// The current pointer position is moved up by one full screen height before it is used as
-		// the line end.
-		vc1 = Input.mousePosition+new Vector3(0,Screen.height,0);
+		// The current pointer position is the line end, in the same screen pixels as vc0.
+		vc1 = Input.mousePosition;
 		print ("0\t"+vc0+"\t\n1"+vc1);
 		DrawLine (tex, (int)vc0.x, (int)vc0.y, (int)vc1.x, (int)vc1.y, Color.red);
-		img.sprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (.5f, .5f));
+		tex.Apply ();
+		if (img.sprite == null || img.sprite.texture != tex)
+			img.sprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (.5f, .5f));
 		Color col = img.color;
 		col.a = 1;
 		img.color = col;

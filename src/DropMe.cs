@@ -146,36 +146,45 @@ public class DropMe : MonoBehaviour, IDropHandler, IEventSystemHandler
             GameObject go = (GameObject)Instantiate(diaper, Camera.main.transform.position + new Vector3(0f, 0f, 2f), Quaternion.identity);
             go.GetComponent<DiaperScript>().iD = this.idSelf;
 
-            // Each drop adds to mySelf, so repeating the same item also counts; IncrementComp runs
-            // on every drop once mySelf reaches 4, not only once.
-            ProgressRecord(0);
+            // Only an item new to this kitten adds to mySelf, so IncrementComp runs once, when the
+            // fourth item is done.
+            bool isNew = ProgressRecord(0);
+            if (isNew)
+            {
                 idSelf.GetComponent<KittenAnimation>().mySelf+=1;
                 if (idSelf.GetComponent<KittenAnimation>().mySelf >= 4)
                 {
                     KittenAnimation.IncrementComp();
                 }
+            }
             }
         if (DragMe.go.name == "ToyBasket")
         {
-            ProgressRecord(1);
+            bool isNew = ProgressRecord(1);
             AudioHandler.ado.PlayerA(14);
             ManagerScript.iDKitten = this.idSelf;
             ToyMenu.SetActive(true);
+            if (isNew)
+            {
                 idSelf.GetComponent<KittenAnimation>().mySelf+=1;
                 if (idSelf.GetComponent<KittenAnimation>().mySelf >= 4)
                 {
                     KittenAnimation.IncrementComp();
                 }
             }
+            }
         if (DragMe.go.name == "Cream")
         {
-            ProgressRecord(2);
+            bool isNew = ProgressRecord(2);
             AudioHandler.ado.PlayerA(13);
+            if (isNew)
+            {
                 idSelf.GetComponent<KittenAnimation>().mySelf++;
                 if (idSelf.GetComponent<KittenAnimation>().mySelf >= 4)
                 {
                     KittenAnimation.IncrementComp();
                 }
+            }
                 GameObject go = (GameObject)Instantiate(cream, Camera.main.transform.position + new Vector3(0f, 0f, 2f), Quaternion.identity);
             go.transform.Find("Canvas").GetComponent<Canvas>().worldCamera = Camera.main;
             go.GetComponent<PopUpCream>().iD = this.idSelf;
@@ -183,12 +192,15 @@ public class DropMe : MonoBehaviour, IDropHandler, IEventSystemHandler
         }
         if (DragMe.go.name == "MilkPack2")
         {
-            ProgressRecord(3);
+            bool isNew = ProgressRecord(3);
+            if (isNew)
+            {
                 idSelf.GetComponent<KittenAnimation>().mySelf++;
                 if (idSelf.GetComponent<KittenAnimation>().mySelf >= 4)
                 {
                     KittenAnimation.IncrementComp();
                 }
+            }
                 idSelf.GetComponent<KittenAnimation>().activateFeed();
             MilkPack.isFilled = false;
             // The feeder is hidden a tenth of a second later, after this drop handler has
@@ -204,35 +216,41 @@ public class DropMe : MonoBehaviour, IDropHandler, IEventSystemHandler
     }
 
     /// <summary>
-    /// Marks item ii done for the kitten named K1 to K4; any other name records nothing.
+    /// Marks item ii done for the kitten named K1 to K4, false when it was done already; any other
+    /// name records nothing and gives true.
     /// </summary>
-    void ProgressRecord(int ii)
+    bool ProgressRecord(int ii)
     {
         switch (this.gameObject.name)
 
         {
             case "K1":
                 {
+                    if (ManagerScript.progress[0, ii]) return false;
                     ManagerScript.progress[0, ii] = true;
                     break;
                 }
             case "K2":
                 {
+                    if (ManagerScript.progress[1, ii]) return false;
                     ManagerScript.progress[1, ii] = true;
                     break;
                 }
             case "K3":
                 {
+                    if (ManagerScript.progress[2, ii]) return false;
                     ManagerScript.progress[2, ii] = true;
                     break;
                 }
             case "K4":
                 {
+                    if (ManagerScript.progress[3, ii]) return false;
                     ManagerScript.progress[3, ii] = true;
                     break;
                 }
             default: break;
         }
+        return true;
     }
     public void DeActive()
     {

@@ -46,6 +46,7 @@ public class GelScript : MonoBehaviour ,IPointerEnterHandler,IPointerExitHandler
 			return;		
 		}
 		print("entered"); 
+		isInProgress = true;
 		timer = Time.time;
 		// Polling goes on after the pointer leaves. Only GelReset cancels it.
 		InvokeRepeating ("Invoked", 0, .2f);
@@ -78,6 +79,7 @@ public class GelScript : MonoBehaviour ,IPointerEnterHandler,IPointerExitHandler
 	#endregion
 	public void GelReset(){
 		isDone = false;
+		isInProgress = false;
 		CancelInvoke ();
 		timer = Time.time;
 		// Index 22 matches no entry in a shorter array, so every gel is hidden.

@@ -15,7 +15,7 @@ public class KittenAnimation : MonoBehaviour
 	{
 		feedShow.SetActive (false);
 		anim = gameObject.GetComponent<Animator> ();
-        scaleOri = this.transform.lossyScale;
+        scaleOri = this.transform.localScale;
         dAgain();
 	}
 	
@@ -35,8 +35,7 @@ public class KittenAnimation : MonoBehaviour
 	}
     void OnMouseEnter()
     {
-        // No hover enlargement while a pop-up is open; the base is lossyScale, so a scaled parent
-        // changes the result.
+        // No hover enlargement while a pop-up is open.
         if(!ManagerScript.whilePopUp)
         this.transform.localScale = scaleOri + new Vector3 (factor, factor, factor);
     }

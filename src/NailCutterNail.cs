@@ -6,12 +6,12 @@ public class NailCutterNail : MonoBehaviour,IPointerEnterHandler {
 
 	public Animator anim;
 	bool goOn;
-	Transform ori;
+	Vector3 ori;
 	NailCutterScript ncs;
 	// Use this for initialization
 	void Start () {
 		goOn = false;
-		ori = transform;
+		ori = transform.position;
 		ncs = transform.GetComponentInParent <NailCutterScript> ();
 	}
 	
@@ -27,11 +27,13 @@ public class NailCutterNail : MonoBehaviour,IPointerEnterHandler {
 
 	#region IPointerEnterHandler implementation
 	/// <summary>
-	/// Every entry calls Progress, and the nail hides after 0.9 s. A second entry within that time
-	/// counts again.
+	/// The first entry calls Progress, and the nail hides after 0.9 s. Later entries count nothing.
 	/// </summary>
 	public void OnPointerEnter (PointerEventData eventData)
 	{
+		if (goOn) {
+			return;
+		}
 		goOn = true;
 		Invoke ("Entered", .9f);
 		ncs.Progress ();
@@ -44,6 +46,6 @@ public class NailCutterNail : MonoBehaviour,IPointerEnterHandler {
 	#endregion
 
 	void OnDisable(){
-		transform.position = ori.position;
+		transform.position = ori;
 	}
 }

@@ -95,7 +95,7 @@ public class PopUpManager : MonoBehaviour {
 				// ReadPixels reads the current render target, so it must wait until the frame has
 				// finished rendering.
 				yield return new WaitForEndOfFrame();
-				tex[0].ReadPixels( new Rect(Screen.width * 0.06f, Screen.height * 0.5f, Screen.width * 0.99f, Screen.height * 0.38f), 0, 0 );
+				tex[0].ReadPixels( new Rect(Screen.width * 0.06f, Screen.height * 0.5f, Screen.width * 0.94f, Screen.height * 0.38f), 0, 0 );
 				// Apply uploads the read pixels. Without it the sprite shows stale texture data.
 				tex[0].Apply();
 

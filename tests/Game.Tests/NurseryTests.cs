@@ -177,8 +177,10 @@ public class NurseryTests {
 		GameObject[] items = { Item ("Diaper"), Item ("ToyBasket"), Item ("Cream"), Item ("MilkPack2") };
 		string log = Log (() => {
 			foreach (GameObject item in items)
-				foreach (GameObject k in kittens)
+				foreach (GameObject k in kittens) {
 					Drag (item, k);
+					Drag (item, k);
+				}
 			Frame ();
 		});
 		Assert.Equal (4, ManagerScript.completionDone);

@@ -139,7 +139,7 @@ public class RoomTests {
 		Input.mousePosition = new Vector3 (300, 80, 0);
 		Run (0.2f);
 		Assert.Equal (Color.red, art.tex.GetPixel (100, 50));
-		Assert.Equal (Color.red, art.tex.GetPixel (200, 365));
+		Assert.Equal (Color.red, art.tex.GetPixel (200, 65));
 		Assert.Equal (1, art.img.color.a);
 		Assert.Same (art.tex, art.img.sprite.texture);
 		Send<IPointerUpHandler> (g, h => h.OnPointerUp (new PointerEventData ()));

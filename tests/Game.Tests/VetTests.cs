@@ -157,6 +157,7 @@ public class VetTests {
 		Enter (gs.gameObject);
 		Run (1.3f);
 		Assert.True (gs.gels [1].activeSelf && !gs.gels [0].activeSelf);
+		Enter (gs.gameObject);
 		Run (1.1f);
 		Assert.True (gs.isDone && gs.gels [2].activeSelf && !gs.tube.activeSelf);
 		Frame ();
