@@ -31,16 +31,14 @@ public class ManagerScript : MonoBehaviour {
                 print("Level Complete");
             }
         }
-        var outerLoopLenght = progress.GetLength(0);
+        var outerLoopLength = progress.GetLength(0);
         var innerLoopLength = progress.GetLength(1);
 
-        bool dd;
-        for (int i = 0; i < outerLoopLenght; i++)
+        for (int i = 0; i < outerLoopLength; i++)
         {
             for (int j = 0; j < innerLoopLength; j++)
             {
-                dd = progress[i, j];
-                if (!dd)
+                if (!progress[i, j])
                 {
                     // Any unfinished cell ends this frame's check, so lvlComplete shows only when
                     // all 16 are true.
