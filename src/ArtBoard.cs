@@ -13,13 +13,13 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler,IPointerExitHandler,I
 	public Texture2D tex;
 	Rect rect;
 	PointerEventData ed0,ed1;
-	Vector2 vc0,vc1;
+	Vector2 lineStart,lineEnd;
 	#region IPointerDownHandler implementation
 	public void OnPointerDown (PointerEventData eventData)
 	{
 		ed1 = eventData;
-		vc0 = Input.mousePosition;
-		// vc0 is set only here, so every line drawn during one press starts at the press point.
+		lineStart = Input.mousePosition;
+		// lineStart is set only here, so every line drawn during one press starts at the press point.
 		InvokeRepeating ("KeepDrawing", 0, .05f);
 	}
 
@@ -35,10 +35,10 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler,IPointerExitHandler,I
 	void KeepDrawing(){
 
 		print ("PPPPPPPPP"+Input.mousePosition);
-		// The current pointer position is the line end, in the same screen pixels as vc0.
-		vc1 = Input.mousePosition;
-		print ("0\t"+vc0+"\t\n1"+vc1);
-		DrawLine (tex, (int)vc0.x, (int)vc0.y, (int)vc1.x, (int)vc1.y, Color.red);
+		// The current pointer position is the line end, in the same screen pixels as lineStart.
+		lineEnd = Input.mousePosition;
+		print ("0\t"+lineStart+"\t\n1"+lineEnd);
+		DrawLine (tex, (int)lineStart.x, (int)lineStart.y, (int)lineEnd.x, (int)lineEnd.y, Color.red);
 		tex.Apply ();
 		if (img.sprite == null || img.sprite.texture != tex)
 			img.sprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (.5f, .5f));
@@ -83,8 +83,8 @@ public class ArtBoard : MonoBehaviour,IPointerEnterHandler,IPointerExitHandler,I
 	/// one pixel short of (x1, y1), so the end pixel itself is not set.
 	/// </summary>
 	void DrawLine(Texture2D tex, int x0, int y0, int x1, int y1, Color col){
-		int dy = (int)(y1-y0);
-		int dx = (int)(x1-x0);
+		int dy = y1-y0;
+		int dx = x1-x0;
 		int stepx,stepy;
 		
 		if (dy < 0) {dy = -dy; stepy = -1;}
