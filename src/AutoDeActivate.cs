@@ -11,10 +11,10 @@ public class AutoDeActivate : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if (Application.loadedLevel == 5) { return; }
-		// Integer Random.Range excludes the max, so oi is 0 or 1, and adoo needs at least two
-		// clips.
-		int oi = Random.Range (0, 2);
-		audio.clip = adoo[oi];
+		// Integer Random.Range excludes the max, so clipIndex is 0 or 1, and adoo needs at
+		// least two clips.
+		int clipIndex = Random.Range (0, 2);
+		audio.clip = adoo[clipIndex];
 		audio.Play();
 		audio.loop = true;
 		ManagerSceneKittenCare.progress [0] = true;
@@ -23,8 +23,8 @@ public class AutoDeActivate : MonoBehaviour {
 	}
 	void OnEnable(){
 		if (Application.loadedLevel == 5) { return; }
-		int oi = Random.Range (0, 2);
-		audio.clip = adoo [oi];
+		int clipIndex = Random.Range (0, 2);
+		audio.clip = adoo [clipIndex];
 		audio.Play ();
 		audio.loop = true;
 		ManagerSceneKittenCare.progress [0] = true;

@@ -10,7 +10,7 @@ public class InjectionScript : MonoBehaviour {
 	public static bool isFilled ;
 	public Animator centrifugeAnim;
 	Vector3 position;
-	GameObject gooo;
+	GameObject syringe;
 	// Use this for initialization
 	void Start () {
 	
@@ -21,14 +21,14 @@ public class InjectionScript : MonoBehaviour {
 		isFilled = false;
 		// DragMe.go is captured at enable time. One second later its Image gets the full sprite
 		// and this object hides.
-		gooo = DragMe.go;
+		syringe = DragMe.go;
 		position = transform.position;
 		Invoke ("MoveToParent", 1);
 		
 	}
 	public void MoveToParent(){
 		isFilled = true;
-		gooo.GetComponent<Image> ().sprite = sprtFull;
+		syringe.GetComponent<Image> ().sprite = sprtFull;
 		
 		gameObject.SetActive (false);
 	}
@@ -41,7 +41,7 @@ public class InjectionScript : MonoBehaviour {
 	void Update () {
 	// While unfilled, the empty sprite is reapplied every frame.
 	if (!isFilled) {
-			gooo.GetComponent<Image> ().sprite = sprtEmpty;		
+			syringe.GetComponent<Image> ().sprite = sprtEmpty;		
 			}	
 	}
 }

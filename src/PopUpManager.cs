@@ -88,9 +88,9 @@ public class PopUpManager : MonoBehaviour {
 		}
 		public void fSetxtureSave(){
 				BoardCanvas.SetActive(false);
-				StartCoroutine(Svaee());
+				StartCoroutine(SaveBoard());
 		}
-		IEnumerator Svaee(){
+		IEnumerator SaveBoard(){
 
 				// ReadPixels reads the current render target, so it must wait until the frame has
 				// finished rendering.
