@@ -11,8 +11,7 @@ public class SpritePositionSetter : MonoBehaviour {
 		cam = Camera.main;
 		// x and y are fractions of the screen. Values of 0.5 and 0.5 map to the screen centre at
 		// the far clip plane.
-		Vector3 poss = cam.ScreenToWorldPoint(new Vector3(Screen.width*x,Screen.height*y,cam.farClipPlane));
-		transform.position = poss;
+		transform.position = cam.ScreenToWorldPoint(new Vector3(Screen.width*x,Screen.height*y,cam.farClipPlane));
 	}
 	
 	// Update is called once per frame

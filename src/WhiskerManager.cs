@@ -7,7 +7,6 @@ public class WhiskerManager : MonoBehaviour {
 	public WhiskerScript[] ws;
 
 	void Awake(){
-		int iu=0;
 	}
 	// Use this for initialization
 	void Start () {
