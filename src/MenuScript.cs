@@ -4,15 +4,15 @@ using System.Collections;
 public class MenuScript : MonoBehaviour {
 
 	/// <summary>
-	/// hm is static and becomes true on the first Start, so the splash shows only on the first load
-	/// of level 0 in a session.
+	/// splashShown is static and becomes true on the first Start, so the splash shows only on the
+	/// first load of level 0 in a session.
 	/// </summary>
-	public static bool hm;
+	public static bool splashShown;
 	public GameObject splsh;
 	// Use this for initialization
 	void Awake () {
 		if (Application.loadedLevel == 0) {
-						if (!hm) {
+						if (!splashShown) {
 								splsh.SetActive (true);		
 						} else {
 								splsh.SetActive (false);		
@@ -21,7 +21,7 @@ public class MenuScript : MonoBehaviour {
 	}
 	void Start () {
 
-		hm = true;
+		splashShown = true;
 
 		// Ads are skipped when the stored "Ads" value is 100. Otherwise an interstitial is cached
 		// and shown at once.

@@ -6,7 +6,7 @@ public class MenuTests {
 
 	[Fact]
 	public void SplashOnFirstLoadOnlyAndInterstitialAtDefault () {
-		MenuScript.hm = false;
+		MenuScript.splashShown = false;
 		Chartboost.shown = null;
 		Load (0);
 		MenuScript menu = Menu ();
