@@ -26,8 +26,8 @@ public class LevelFiveManager : MonoBehaviour {
 		void Update () {
 				// Runs each frame and returns while any flag is false. After that it keeps
 				// activating lvlComplete every frame.
-				foreach(bool a in progress){
-						if(! a){
+				foreach(bool done in progress){
+						if(! done){
 								return;
 						}
 				}

@@ -21,8 +21,8 @@ public class ManagerSceneKittenCare : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		foreach (bool i in progress) {
-			if (!i) {
+		foreach (bool done in progress) {
+			if (!done) {
 				
 			return;
 			}		
@@ -54,8 +54,8 @@ public class ManagerSceneKittenCare : MonoBehaviour {
 		progress [3] = true;
 		// Earlier ribbons are hidden, not destroyed, so only the newest one shows while the list
 		// keeps growing.
-		foreach (GameObject gio in RibbonClone) {
-			gio.SetActive(false);		
+		foreach (GameObject clone in RibbonClone) {
+			clone.SetActive(false);		
 		}
 		GameObject go=Instantiate (RibbonPrefabs [i], new Vector3 (-2, 3 - i, 0), Quaternion.identity) as GameObject;
 		go.transform.GetComponent <FoodMove> ().MoveTo = ribbon;

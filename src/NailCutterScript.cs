@@ -7,8 +7,8 @@ public class NailCutterScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		 foreach(GameObject gi in nails) {
-			gi.SetActive(true);		
+		 foreach(GameObject nail in nails) {
+			nail.SetActive(true);		
 		}
 	}
 	

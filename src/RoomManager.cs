@@ -20,8 +20,8 @@ public class RoomManager : MonoBehaviour {
 	void Update () {
 				// The popup activates only after all ten flags are true, and is then set active
 				// every frame.
-				foreach(bool a in progress){
-						if(! a){
+				foreach(bool done in progress){
+						if(! done){
 								return;
 						}
 				}

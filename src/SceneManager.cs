@@ -22,8 +22,8 @@ public class SceneManager : MonoBehaviour {
 		} else {
 			blur.SetActive(true);	
 			nonBlur.SetActive (false);	
-		} foreach (bool i in progress) {
-			if (!i) {
+		} foreach (bool done in progress) {
+			if (!done) {
 				
 				return;
 			}		
