@@ -20,14 +20,14 @@ public class StainCC : MonoBehaviour {
 		{
 			Vector3 globalMousePos;
 			// Moves every frame using the main camera, with no check for a button being held.
-			if (RectTransformUtility.ScreenPointToWorldPointInRectangle (m_DraggingPlane, (Vector2)(Input.mousePosition - corre), Camera.main, out globalMousePos)) 
+			if (RectTransformUtility.ScreenPointToWorldPointInRectangle (m_DraggingPlane, Input.mousePosition - corre, Camera.main, out globalMousePos)) 
 			{
 				m_DraggingPlane.position = globalMousePos;
 			}
 			return;
 		}
 		Vector3 global;
-		if (RectTransformUtility.ScreenPointToWorldPointInRectangle (m_DraggingPlane, (Vector2)Input.mousePosition, Camera.main, out global)) 
+		if (RectTransformUtility.ScreenPointToWorldPointInRectangle (m_DraggingPlane, Input.mousePosition, Camera.main, out global)) 
 		{
 			m_DraggingPlane.position = global;
 		}
