@@ -98,7 +98,7 @@ public class DragMe : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
 
 
 
-        //pointer management Inside drag begin funcyion
+        //pointer management inside the drag begin function
 
         if (Application.loadedLevel == 6 && aPointer)
         {
